@@ -81,6 +81,7 @@ public class JobTests
     {
         StringWriter log = new StringWriter();
         Console.SetOut(log);
+        LocalNotificationManager.setNotification(1, "Off", "Android", 60);
         LocalNotificationManager.clearAll();
         Assert.Equal("", log.ToString());
         Application.platform = RuntimePlatform.Android;
