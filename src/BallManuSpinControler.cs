@@ -108,7 +108,7 @@ public class BallManuSpinControler : MonoBehaviour {
                 var v = _rig.velocity;
                 v.y = 0;
 
-                Quaternion q = Quaternion.LookRotation(_rig.velocity);
+                Quaternion q = Quaternion.LookRotation(v);
                 hintArrow.rotation = q;
             }
         }
