@@ -8,7 +8,7 @@ public class KickSceneObjects : MonoBehaviour {
     static GameObject _ball = null;
     static GameObject _door;
     static GameObject _keeper;
-    static bool noKeepr;
+    static bool noKeeper;
    
     public static GameObject ball
     {
@@ -36,14 +36,14 @@ public class KickSceneObjects : MonoBehaviour {
         {
             // Once a search finds no keeper, later reads return null without searching again until
             // OnDestroy resets the flag.
-            if (noKeepr)
+            if (noKeeper)
             {
                 return null;
             }
             if (_keeper == null)
             {
                 _keeper = GameObject.FindGameObjectWithTag("keeper");
-                noKeepr = (_keeper == null);
+                noKeeper = (_keeper == null);
             }
             
             return _keeper;
@@ -55,7 +55,7 @@ public class KickSceneObjects : MonoBehaviour {
         _door = null;
         _keeper = null;
         // Resetting the flag lets the next scene search for a keeper again.
-        noKeepr = false;
+        noKeeper = false;
     }
 	
 }
