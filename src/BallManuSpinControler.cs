@@ -76,12 +76,12 @@ public class BallManuSpinControler : MonoBehaviour {
         }
 
         // Rotating the velocity 90 degrees about the vertical gives a sideways push direction.
-        Quaternion v = _isLeft ? qLeft : qRight;
-        Vector3 v2 = v * _rig.velocity;
-        v2.y = 0;
-        Vector3 axis = v2.normalized;
+        Quaternion turn = _isLeft ? qLeft : qRight;
+        Vector3 sideVel = turn * _rig.velocity;
+        sideVel.y = 0;
+        Vector3 axis = sideVel.normalized;
 
-        _spinVel = v2;
+        _spinVel = sideVel;
         _spinVel.y = 0;
 
         Vector3 copyVel = _rig.velocity;
@@ -117,9 +117,9 @@ public class BallManuSpinControler : MonoBehaviour {
         // Eases the arrow toward the push direction; LookRotation logs a warning if that vector is
         // zero.
         hintArrow.rotation = Quaternion.Lerp(hintArrow.rotation, Quaternion.LookRotation(_spinVel), Time.deltaTime * 30);
-        var v3 = hintCircle.rotation;
-        v3*= Quaternion.Euler(0, Time.deltaTime * 30, 0);
-        hintCircle.rotation = v3;
+        var circleRot = hintCircle.rotation;
+        circleRot*= Quaternion.Euler(0, Time.deltaTime * 30, 0);
+        hintCircle.rotation = circleRot;
     }
 
     /// <summary>
