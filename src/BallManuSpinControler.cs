@@ -30,7 +30,7 @@ public class BallManuSpinControler : MonoBehaviour {
         qRight = Quaternion.Euler(0, -90, 0);
 
         GameObject prefab = Resources.Load<GameObject>("prefabs/BallManuSpinPrefab");
-        hintObj = Instantiate(prefab) as GameObject;
+        hintObj = Instantiate(prefab);
         hintObj.SetActive(false);
 
         hintArrow = hintObj.transform.Find("arrow");

@@ -13,11 +13,11 @@ public class Object
     public string name;
 
     // Copies a GameObject with its child objects, and names the copy as the engine does.
-    public static Object Instantiate(Object original)
+    public static T Instantiate<T>(T original) where T : Object
     {
-        GameObject copy = Copy((GameObject)original);
+        GameObject copy = Copy(original as GameObject);
         copy.name += "(Clone)";
-        return copy;
+        return copy as T;
     }
 
     static GameObject Copy(GameObject original)
